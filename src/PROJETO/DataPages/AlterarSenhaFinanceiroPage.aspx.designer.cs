@@ -11,7 +11,6 @@ using System.Web.Caching;
 using COMPONENTS;
 using COMPONENTS.Data;
 using COMPONENTS.ErrorHandling;
-using COMPONENTS.Globalization;
 using PROJETO.DataProviders;
 using PROJETO;
 

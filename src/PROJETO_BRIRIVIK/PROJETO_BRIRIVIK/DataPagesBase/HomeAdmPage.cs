@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.SessionState;
 using System.Collections.Generic;
 using PROJETO;
-using PROJETO.Controls;
 using PROJETO.DataProviders;
 using Telerik.Web.UI;
 

@@ -1,0 +1,7 @@
+namespace ASP
+{
+	// Classe da aplicação: o tipo de ApplicationInstance nas páginas.
+	public class global_asax : System.Web.HttpApplication
+	{
+	}
+}

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="PROJETO.Header" %>
+<header><h1>Administração da Igreja</h1></header>

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="PROJETO.Sidebar_Administrador" %>
+<nav><asp:HyperLink runat="server" NavigateUrl="~/Pages Administrativa/HomeAdmPage.aspx" Text="Início" /></nav>
