@@ -2,6 +2,7 @@
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">
+  <meta charset="utf-8" />
   <title>Redirecionamento</title>
   <telerik:RadStyleSheetManager ID="styleSheetManager" runat="server" />
   <telerik:RadCodeBlock ID="HeaderCodeBlock" runat="server"><script src="<%= ResolveUrl("~/js/Common.js") %>"></script></telerik:RadCodeBlock>
