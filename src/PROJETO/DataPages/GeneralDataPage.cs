@@ -148,7 +148,7 @@ namespace PROJETO.DataPages
 			try
 			{
 				GeneralDataProviderItem Item = LoadItemFromControl(true);
-				if (PageErrors.Count == 0 && (PageState == FormStateEnum.PAGE_INSERT ? CanInsert : CanEdit))
+				if (PageErrors.Count == 0 && CanEdit)
 				{
 					DataProvider.UpdateItem(Item);
 					SaveSucceeded(Item);
