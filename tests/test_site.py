@@ -76,7 +76,7 @@ def test_home_adm_shows_church_from_database():
 
 def change_password(user, old, new, confirm, page):
     browser = login(user, old)
-    browser.open(page)
+    assert old not in browser.open(page), page
     return browser, browser.submit('Button1', LOGIN_USER_PASSWORD=new, txtNewPasswordConfirm=confirm)
 
 

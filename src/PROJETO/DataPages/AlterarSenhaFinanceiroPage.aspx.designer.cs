@@ -308,7 +308,7 @@ public class AlterarSenhaFinanceiroPage : GeneralDataPage, System.Web.SessionSta
     {
         try {
             if ( Item != null )
-                this.LOGIN_USER_PASSWORD.Attributes["value"] = PROJETO.Crypt.Decripta(Item[ "LOGIN_USER_PASSWORD" ].GetFormattedValue());
+                this.LOGIN_USER_PASSWORD.Attributes["value"] = "";
             else
                 this.LOGIN_USER_PASSWORD.Attributes["value"] = "";
         } catch { this.LOGIN_USER_PASSWORD.Attributes["value"] = ""; }
