@@ -1,5 +1,5 @@
 -- Banco do site (MariaDB). Logins e senhas de TB_LOGIN_USER gravados como PROJETO.Crypt.Encripta
--- os dá: AES-128-ECB com a chave de src/PROJETO/Crypt.cs, em Base64.
+-- os dá: AES-128-ECB com a chave CryptKey de web/web.config, em Base64.
 CREATE DATABASE IF NOT EXISTS projeto CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
 CREATE USER IF NOT EXISTS 'projeto'@'127.0.0.1' IDENTIFIED BY 'projeto';
 GRANT ALL PRIVILEGES ON projeto.* TO 'projeto'@'127.0.0.1';

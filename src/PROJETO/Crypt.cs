@@ -4,11 +4,11 @@ using System.Text;
 
 namespace PROJETO
 {
-	// AES-128-ECB com chave de 16 bytes, em Base64: o mesmo texto que
-	// TO_BASE64(AES_ENCRYPT(texto, chave)) dá no MariaDB (db/schema.sql).
+	// AES-128-ECB com a chave de 16 bytes CryptKey do web.config, em Base64: o mesmo
+	// texto que TO_BASE64(AES_ENCRYPT(texto, chave)) dá no MariaDB (db/schema.sql).
 	public static class Crypt
 	{
-		private const string Key = "25BD3B22PROJETO!";
+		private static readonly string Key = System.Configuration.ConfigurationManager.AppSettings["CryptKey"];
 
 		private static byte[] Transform(bool Encrypt, byte[] Data)
 		{
