@@ -56,7 +56,7 @@ public class AlterarSenhaFinanceiroPage : GeneralDataPage, System.Web.SessionSta
     
     protected global::Telerik.Web.UI.RadCodeBlock EndCodeBlock;
     
-    protected global::PROJETO.DataProviders.PrvAlterarFinanceiroSenhaPageProvider PageProvider;
+    protected global::PROJETO.DataProviders.PrvAlterarSenhaFinanceiroPageProvider PageProvider;
     
     protected new System.Web.Profile.DefaultProfile Profile {
         get {
@@ -168,7 +168,7 @@ public class AlterarSenhaFinanceiroPage : GeneralDataPage, System.Web.SessionSta
     
     public override void CreateProvider()
     {
-        PageProvider = new PrvAlterarFinanceiroSenhaPageProvider(this);
+        PageProvider = new PrvAlterarSenhaFinanceiroPageProvider(this);
     }
 
     private void InitializePageContent()

@@ -152,8 +152,8 @@ namespace PROJETO.DataProviders
 		}
 	}
 
-	public class PrvAlterarFinanceiroSenhaPageProvider : PrvAlterarSenhaSecretariaPageProvider
+	public class PrvAlterarSenhaFinanceiroPageProvider : PrvAlterarSenhaSecretariaPageProvider
 	{
-		public PrvAlterarFinanceiroSenhaPageProvider(GeneralDataPage Page) : base(Page) { }
+		public PrvAlterarSenhaFinanceiroPageProvider(GeneralDataPage Page) : base(Page) { }
 	}
 }
