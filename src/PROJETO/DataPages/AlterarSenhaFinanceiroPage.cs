@@ -203,7 +203,7 @@ public class AlterarSenhaFinanceiroPage : GeneralDataPage, System.Web.SessionSta
 
     public override void UpdateItemFromControl(GeneralDataProviderItem Item)
     {
-        if ( PageState != FormStateEnum.PgFind && IsPostBack )
+        if ( PageState != FormStateEnum.PAGE_READ && IsPostBack )
         {
             Item.SetFieldValue(Item[ "LOGIN_USER_PASSWORD" ], PROJETO.Crypt.Encripta(this.LOGIN_USER_PASSWORD.Text), false);
         }
@@ -214,7 +214,7 @@ public class AlterarSenhaFinanceiroPage : GeneralDataPage, System.Web.SessionSta
     {
         GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(this.DataProvider);
 
-        if ( PageState != FormStateEnum.PgFind )
+        if ( PageState != FormStateEnum.PAGE_READ )
         {
             Item.SetFieldValue(Item[ "LOGIN_USER_PASSWORD" ], PROJETO.Crypt.Encripta(this.LOGIN_USER_PASSWORD.Text), false);
         }
@@ -227,7 +227,7 @@ public class AlterarSenhaFinanceiroPage : GeneralDataPage, System.Web.SessionSta
         {
             InitializeAlias( Item );
 
-            if (PageState == FormStateEnum.PgInsert)
+            if (PageState == FormStateEnum.PAGE_INSERT)
             {
                 FillAuxiliarTables();
             }
@@ -263,7 +263,7 @@ public class AlterarSenhaFinanceiroPage : GeneralDataPage, System.Web.SessionSta
         if (ShouldClearFields)
         {
         } // if( ShouldClearFields )
-        if ( !PageInsert && PageState == FormStateEnum.PgFind)
+        if ( !PageInsert && PageState == FormStateEnum.PAGE_READ)
             DisableEnableContros(false);
         else
             DisableEnableContros(true);

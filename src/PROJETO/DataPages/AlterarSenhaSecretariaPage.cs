@@ -201,7 +201,7 @@ public class AlterarSenhaSecretariaPage : GeneralDataPage, System.Web.SessionSta
 
     public override void UpdateItemFromControl(GeneralDataProviderItem Item)
     {
-        if ( PageState != FormStateEnum.PgFind && IsPostBack )
+        if ( PageState != FormStateEnum.PAGE_READ && IsPostBack )
         {
             Item.SetFieldValue(Item[ "LOGIN_USER_PASSWORD" ], PROJETO.Crypt.Encripta(this.LOGIN_USER_PASSWORD.Text), false);
         }
@@ -212,7 +212,7 @@ public class AlterarSenhaSecretariaPage : GeneralDataPage, System.Web.SessionSta
     {
         GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(this.DataProvider);
 
-        if ( PageState != FormStateEnum.PgFind )
+        if ( PageState != FormStateEnum.PAGE_READ )
         {
             Item.SetFieldValue(Item[ "LOGIN_USER_PASSWORD" ], PROJETO.Crypt.Encripta(this.LOGIN_USER_PASSWORD.Text), false);
         }
@@ -225,7 +225,7 @@ public class AlterarSenhaSecretariaPage : GeneralDataPage, System.Web.SessionSta
         {
             InitializeAlias( Item );
 
-            if (PageState == FormStateEnum.PgInsert)
+            if (PageState == FormStateEnum.PAGE_INSERT)
             {
                 FillAuxiliarTables();
             }
@@ -261,7 +261,7 @@ public class AlterarSenhaSecretariaPage : GeneralDataPage, System.Web.SessionSta
         if (ShouldClearFields)
         {
         } // if( ShouldClearFields )
-        if ( !PageInsert && PageState == FormStateEnum.PgFind)
+        if ( !PageInsert && PageState == FormStateEnum.PAGE_READ)
             DisableEnableContros(false);
         else
             DisableEnableContros(true);

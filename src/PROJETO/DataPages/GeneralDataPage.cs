@@ -9,7 +9,7 @@ using Telerik.Web.UI;
 
 namespace PROJETO.DataPages
 {
-	public enum FormStateEnum { PAGE_READ, PAGE_INSERT, PAGE_EDIT, PgFind = PAGE_READ, PgInsert = PAGE_INSERT }
+	public enum FormStateEnum { PAGE_READ, PAGE_INSERT, PAGE_EDIT }
 
 	// Ambos: o item na posição PageNumber.
 	public enum FormPositioningEnum { None, ActualItem }
