@@ -36,7 +36,7 @@ namespace PROJETO.DataPages
 		// Informações da Página.
 		public override string FormID{get{return "34966";}}
 		public override string TableName{get{return "igreja";}}
-		public override string DatabaseName{get{return "bririvik_welvilix";}}
+		public override string DatabaseName{get{return "idpb_cafinpi";}}
 		public override string PageName{get{return "HomeAdmPage.aspx";}}
 		public override string ProjectID{get{return "25BD3B22";}}
 		public override string TableParameters{get{return "false";}}

@@ -16,7 +16,7 @@ namespace PROJETO.DataPages
 
 		protected void btnLogin_Click(object sender, EventArgs e)
 		{
-			GeneralDataProvider Provider = new GeneralDataProvider("bririvik_welvilix", "TB_LOGIN_USER");
+			GeneralDataProvider Provider = new GeneralDataProvider("idpb_cafinpi", "TB_LOGIN_USER");
 			Provider.StartFilter = Dao.PoeColAspas("LOGIN_USER_LOGIN") + " = " + Dao.ToSql(Crypt.Encripta(txtLogin.Text), FieldType.Char, true)
 				+ " AND " + Dao.PoeColAspas("LOGIN_USER_PASSWORD") + " = " + Dao.ToSql(Crypt.Encripta(txtPassword.Text), FieldType.Char, true);
 			GeneralDataProviderItem Item = Provider.SelectItem(0, FormPositioningEnum.None);
