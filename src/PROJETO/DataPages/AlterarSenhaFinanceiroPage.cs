@@ -60,7 +60,7 @@ public class AlterarSenhaFinanceiroPage : GeneralDataPage, System.Web.SessionSta
     
     protected new System.Web.Profile.DefaultProfile Profile {
         get {
-            return ((System.Web.Profile.DefaultProfile)(base.Profile));
+            return base.Profile;
         }
     }
     
@@ -383,14 +383,11 @@ public class AlterarSenhaFinanceiroPage : GeneralDataPage, System.Web.SessionSta
     }
     
     protected void ___Form1_OnSaveSucceeded(GeneralDataProviderItem Item) {
-        
-        bool ShowTreeState = true;
         try {
             this.AjaxPanel.ResponseScripts.Add("sweetAlert_SweetAlert1();");
         }
         catch(Exception ex)
         {
-            ShowTreeState = false;
             PageErrors.Add("Error", ex.Message);
             ShowErrors();
         }

@@ -58,7 +58,7 @@ public class AlterarSenhaSecretariaPage : GeneralDataPage, System.Web.SessionSta
     
     protected new System.Web.Profile.DefaultProfile Profile {
         get {
-            return ((System.Web.Profile.DefaultProfile)(base.Profile));
+            return base.Profile;
         }
     }
     
@@ -369,14 +369,11 @@ public class AlterarSenhaSecretariaPage : GeneralDataPage, System.Web.SessionSta
     }
     
     protected void ___Form1_OnSaveSucceeded(GeneralDataProviderItem Item) {
-        
-        bool ShowTreeState = true;
         try {
             this.AjaxPanel.ResponseScripts.Add("sweetAlert_SweetAlert1();");
         }
         catch(Exception ex)
         {
-            ShowTreeState = false;
             PageErrors.Add("Error", ex.Message);
             ShowErrors();
         }

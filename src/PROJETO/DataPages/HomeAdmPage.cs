@@ -630,9 +630,9 @@ namespace PROJETO.DataPages
 		public string instagramField = "";
 		public string googloMapField = "";
 		public string cnpjField = "";
-		public DateTime? CriadoEmField = default(System.Nullable<System.DateTime>);
+		public DateTime? CriadoEmField = null;
 		public string CriadoPorField = "";
-		public DateTime? AtualizadoEmField = default(System.Nullable<System.DateTime>);
+		public DateTime? AtualizadoEmField = null;
 		public string AtualizadoPorField = "";
 		public string websiteField = "";
 		public string pastor_presidenteField = "";

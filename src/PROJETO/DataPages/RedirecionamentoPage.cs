@@ -285,9 +285,7 @@ namespace PROJETO.DataPages
 
 		protected void ___Form1_LoadCompleted()
 		{
-			bool Local_Visivel_Action1 = true;
 			string Local_NavigateURL;
-			Exception Local_TestError;
 
 			try
 			{
@@ -307,22 +305,17 @@ namespace PROJETO.DataPages
 							AjaxPanel.ResponseScripts.Add("NavigateBrowser('" + Local_NavigateURL + "');");
 						}
 					}
-					catch(Exception Local_Exception)
+					catch
 					{
-						Local_TestError = Local_Exception;
 					}
 				}
 			}
 			catch (Exception Local_Exception)
 			{
-				Local_TestError = Local_Exception;
-				Local_Visivel_Action1 = false;
-				PageErrors.Add("Error", Local_TestError.Message);
+				PageErrors.Add("Error", Local_Exception.Message);
 				ShowErrors();
 			}
 
-
-			bool Local_Visivel_Action2 = true;
 
 			try
 			{
@@ -342,22 +335,17 @@ namespace PROJETO.DataPages
 							AjaxPanel.ResponseScripts.Add("NavigateBrowser('" + Local_NavigateURL + "');");
 						}
 					}
-					catch(Exception Local_Exception)
+					catch
 					{
-						Local_TestError = Local_Exception;
 					}
 				}
 			}
 			catch (Exception Local_Exception)
 			{
-				Local_TestError = Local_Exception;
-				Local_Visivel_Action2 = false;
-				PageErrors.Add("Error", Local_TestError.Message);
+				PageErrors.Add("Error", Local_Exception.Message);
 				ShowErrors();
 			}
 
-
-			bool Local_Visivel_Action3 = true;
 
 			try
 			{
@@ -377,22 +365,17 @@ namespace PROJETO.DataPages
 							AjaxPanel.ResponseScripts.Add("NavigateBrowser('" + Local_NavigateURL + "');");
 						}
 					}
-					catch(Exception Local_Exception)
+					catch
 					{
-						Local_TestError = Local_Exception;
 					}
 				}
 			}
 			catch (Exception Local_Exception)
 			{
-				Local_TestError = Local_Exception;
-				Local_Visivel_Action3 = false;
-				PageErrors.Add("Error", Local_TestError.Message);
+				PageErrors.Add("Error", Local_Exception.Message);
 				ShowErrors();
 			}
 
-
-			bool Local_Visivel_Action4 = true;
 
 			try
 			{
@@ -412,17 +395,14 @@ namespace PROJETO.DataPages
 							AjaxPanel.ResponseScripts.Add("NavigateBrowser('" + Local_NavigateURL + "');");
 						}
 					}
-					catch(Exception Local_Exception)
+					catch
 					{
-						Local_TestError = Local_Exception;
 					}
 				}
 			}
 			catch (Exception Local_Exception)
 			{
-				Local_TestError = Local_Exception;
-				Local_Visivel_Action4 = false;
-				PageErrors.Add("Error", Local_TestError.Message);
+				PageErrors.Add("Error", Local_Exception.Message);
 				ShowErrors();
 			}
 
