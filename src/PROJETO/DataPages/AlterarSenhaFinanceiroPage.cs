@@ -306,12 +306,7 @@ public class AlterarSenhaFinanceiroPage : GeneralDataPage, System.Web.SessionSta
 
     public override void DefinePageContent(GeneralDataProviderItem Item)
     {
-        try {
-            if ( Item != null )
-                this.LOGIN_USER_PASSWORD.Attributes["value"] = "";
-            else
-                this.LOGIN_USER_PASSWORD.Attributes["value"] = "";
-        } catch { this.LOGIN_USER_PASSWORD.Attributes["value"] = ""; }
+        this.LOGIN_USER_PASSWORD.Attributes["value"] = "";
         ApplyMasks(this.LOGIN_USER_PASSWORD);
         ApplyMasks(this.txtNewPasswordConfirm);
 
